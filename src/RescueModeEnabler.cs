@@ -23,12 +23,11 @@ public class RescueModeEnabler : MonoBehaviour {
 
 		}else if(lvlNum == 9){
 
-			// Levels 9 and 10 both enable levl6.
 			GetComponent<levl6>().enabled = true;
 		}
 		else if(lvlNum == 10){
 
-			GetComponent<levl6>().enabled = true;
+			GetComponent<level7>().enabled = true;
 		}
 
 	}

@@ -175,7 +175,7 @@ void HidingGunMethod()
 	
 	void NextLevelUnlocker()
 	{
-		// Levels 1 to 5 unlock the next lock key; other levels unlock nothing.
+		// Levels 1 to 5 and 11 to 19 unlock the next lock key; Score unlocks after 6 to 10.
 		currentLevel=PlayerPrefs.GetInt("CurrentResuceLevel",1);
 	
 	if(currentLevel==1)
@@ -199,6 +199,10 @@ void HidingGunMethod()
 	else if(currentLevel==5)
 	{
 		PlayerPrefs.SetString("Level6Lock","False");
+	}
+	else if(currentLevel>=11 && currentLevel<=19)
+	{
+		PlayerPrefs.SetString("Level"+(currentLevel+1)+"Lock","False");
 	}
 	
 	}

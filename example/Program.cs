@@ -1,0 +1,108 @@
+// The start: does the Unity player's part for the game's scripts. It builds the scenes, loads the
+// menu and reads commands, one a line: click NAME, wait SECONDS, shoot, kill, state, quit.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	static readonly string[] panels = { "MainMenuPanel", "ExitDialogPanel", "chapterBGPanel", "chapter1Panel", "chapter2Panel", "chapter3Panel",
+		"chapter4Panel", "missionBriefingPanel", "HudPanel", "PauseGamePanel", "MissionCompletePanel", "FailedPanel" };
+
+	public static void Main()
+	{
+		Boot();
+		string line;
+		while (!Engine.quit && (line = Console.ReadLine()) != null && Command(line)) { }
+	}
+
+	public static void Boot()
+	{
+		Scenes.Register();
+		UnityEngine.Random.seed = 1;
+		Engine.LoadLevel(0);
+		Engine.Frame();
+	}
+
+	// Runs one command; false for quit.
+	public static bool Command(string line)
+	{
+		string[] words = line.Trim().Split(' ', 2);
+		switch (words[0])
+		{
+			case "click":
+				GameObject button = GameObject.Find(words[1]);
+				if (button == null) Engine.Log("no active object " + words[1]);
+				else button.SendMessage("OnClick");
+				Engine.Frame();
+				break;
+			case "wait":
+				Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+				break;
+			case "shoot":
+				Shoot();
+				Engine.Frame();
+				break;
+			case "kill":
+				Kill();
+				Engine.Frame();
+				break;
+			case "state":
+				State();
+				break;
+			case "quit":
+				return false;
+			case "":
+				break;
+			default:
+				Engine.Log("commands: click NAME, wait SECONDS, shoot, kill, state, quit");
+				break;
+		}
+		return true;
+	}
+
+	// The player's rifle: a shot, and its bullet hitting the hostage.
+	static void Shoot()
+	{
+		Gun.isFired = true;
+		GameObject hostage = GameObject.Find("RescuePerson");
+		if (hostage == null) { Engine.Log("no hostage to hit"); return; }
+		GameObject bullet = new GameObject("bullet");
+		AS_Bullet shot = bullet.AddComponent<AS_Bullet>();
+		shot.Damage = 50;
+		shot.HitForce = 10f;
+		bullet.transform.position = GameObject.Find("Player").transform.position;
+		bullet.transform.LookAt(hostage.transform.position);
+		hostage.GetComponent<hitBody_rescueP>().OnHit(new RaycastHit { point = hostage.transform.position }, shot);
+		UnityEngine.Object.Destroy(bullet);
+	}
+
+	// The kit's damage on one enemy: it stops being a terrorist and is removed.
+	static void Kill()
+	{
+		Gun.isFired = true;
+		GameObject enemy = GameObject.FindGameObjectWithTag("terrorist");
+		if (enemy == null) { Engine.Log("no enemy left"); return; }
+		enemy.transform.root.tag = "Untagged";
+		UnityEngine.Object.Destroy(enemy.transform.root.gameObject);
+		Score score = GameObject.Find("LevelHandler") ? GameObject.Find("LevelHandler").GetComponent<Score>() : null;
+		if (score != null) score.noOfEnemiesKilled++;
+		Engine.Log("killed " + enemy.name);
+	}
+
+	static void State()
+	{
+		Engine.Log("scene " + Application.loadedLevel + " " + Application.loadedLevelName);
+		Engine.Log("panels " + string.Join(" ", panels.Where(p => GameObject.Find(p) != null)));
+		Engine.Log("prefs " + Engine.SavedPrefs());
+		Engine.Log("timeScale " + Time.timeScale + " volume " + AudioListener.volume);
+		Engine.Log("enemies " + GameObject.FindGameObjectsWithTag("terrorist").Length);
+		GameObject player = GameObject.Find("Player");
+		if (player != null) Engine.Log("player health " + player.GetComponent<PlayerHealth>().healthValue);
+		GameObject hostage = GameObject.Find("RescuePerson");
+		if (hostage != null)
+			Engine.Log("hostage hp " + hostage.GetComponent<HeathRescuePerson>().hp + " bar "
+				+ hostage.transform.Find("HealthBarParent").Find("HealthBarRescue").GetComponent<UISlider>().sliderValue);
+	}
+}

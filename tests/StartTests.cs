@@ -1,0 +1,26 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests : Host
+{
+	[Fact]
+	public void ReadmeSessionPlaysMissionOneToComplete()
+	{
+		Boot();
+		Do("click btnPlay", "click 1", "click btnMissionStart", "wait 3", "kill", "wait 25", "state");
+		Assert.Contains("panels MissionCompletePanel", Output);
+		Assert.Contains("Level2Lock=False", Output);
+	}
+
+	[Theory]
+	[InlineData(6, "GamePlayRegion01")]
+	[InlineData(11, "DesertScene")]
+	[InlineData(16, "GamePlayRegion04")]
+	public void ChapterMissionsLoadTheirSceneAndRunWithoutException(int mission, string scene)
+	{
+		Mission(mission);
+		Do("wait 30");
+		Assert.Equal(scene, Application.loadedLevelName);
+		Assert.True(Engine.exceptions == 0, Output);
+	}
+}
