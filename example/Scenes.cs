@@ -129,7 +129,7 @@ public static class Scenes
 		hp.healthBar = Obj("HealthBarRescue", barParent);
 		hp.healthBar.AddComponent<UISlider>();
 		Component bar = hp.healthBar.AddComponent(healthBar);
-		GameObject deathCamera = Obj("deathCamera", hp.healthBar);
+		GameObject deathCamera = Obj("deathCamera", hostage);
 		deathCamera.AddComponent<Camera>().depth = -1f;
 		Link(bar, "myCam", deathCamera);
 		Link(bar, "myHeart", hostage);

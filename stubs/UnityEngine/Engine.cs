@@ -57,7 +57,7 @@ namespace UnityEngine
 			{
 				if (!timers.Contains(t)) continue;
 				if (t.repeat > 0f) t.due += t.repeat; else timers.Remove(t);
-				if (t.victim != null) Destroy(t.victim, 0f); else Call(t.target, t.method);
+				if (t.method == null) Destroy(t.victim, 0f); else Call(t.target, t.method);
 			}
 			if (pendingLevel >= 0) LoadLevel(pendingLevel);
 		}
@@ -146,10 +146,9 @@ namespace UnityEngine
 		static void Kill(Object obj)
 		{
 			obj.destroyed = true;
-			GameObject go = obj as GameObject;
-			if (go != null)
+			if (obj is GameObject go)
 				foreach (Component c in go.components) c.destroyed = true;
-			timers.RemoveAll(t => t.victim == null && !Object.Alive(t.target));
+			timers.RemoveAll(t => t.method != null && !Object.Alive(t.target));
 		}
 
 		// Instantiate's copy: the objects and components below original, fields copied, with the

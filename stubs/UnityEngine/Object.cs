@@ -193,7 +193,7 @@ namespace UnityEngine
 
 		internal void Link(Transform value)
 		{
-			if (parentTransform != null) parentTransform.children.Remove(this);
+			if (!ReferenceEquals(parentTransform, null)) parentTransform.children.Remove(this);
 			parentTransform = value;
 			if (value != null) value.children.Add(this);
 		}
