@@ -1,5 +1,5 @@
 // Stand-in for the Unity 4 engine's player loop (UnityEngine): scene loading, the script callbacks
-// found by name, Invoke timers, Destroy, and the static Application, Time, PlayerPrefs and Random.
+// found by name, Invoke timers on scaled game time, Destroy, and the static Application, Time, PlayerPrefs and Random.
 // Engine is the host's side: the program that plays the scenes sets them up and runs the frames.
 using System;
 using System.Collections.Generic;
@@ -10,18 +10,19 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		class Timer { public MonoBehaviour target; public string method; public Object victim; public float due, repeat; }
+		class Timer { public MonoBehaviour target; public string method; public Object victim; public double due, repeat; }
 
 		// The host's scenes by build index: each builds its objects; templates go through Prefab.
 		public static (string name, Action build)[] scenes;
 		public static bool quit;
 		public static int exceptions;
-		public const float frameTime = 0.02f;
+		public const double frameTime = 0.02;
 
 		internal static List<GameObject> all = new List<GameObject>();
 		internal static int loadedLevel = -1, pendingLevel = -1;
 		static bool building;
 		static List<Timer> timers = new List<Timer>();
+		static double clock;
 
 		public static string SavedPrefs() { return string.Join(" ", PlayerPrefs.saved.Select(kv => kv.Key + "=" + kv.Value)); }
 
@@ -46,14 +47,14 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			Time.deltaTime = frameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.deltaTime = (float)(frameTime * Time.timeScale);
+			clock += frameTime * Time.timeScale;
 			List<Behaviour> live = Live(null);
 			foreach (Behaviour b in live)
 				if (!b.started && IsLive(b)) { b.started = true; Call(b, "Start"); }
 			foreach (Behaviour b in live)
 				if (b.started && IsLive(b)) Call(b, "Update");
-			foreach (Timer t in timers.Where(t => t.due <= Time.time).OrderBy(t => t.due).ToList())
+			foreach (Timer t in timers.Where(t => t.due <= clock + 1e-6).OrderBy(t => t.due).ToList())
 			{
 				if (!timers.Contains(t)) continue;
 				if (t.repeat > 0f) t.due += t.repeat; else timers.Remove(t);
@@ -124,7 +125,7 @@ namespace UnityEngine
 
 		internal static void Schedule(MonoBehaviour b, string method, float time, float repeat)
 		{
-			timers.Add(new Timer { target = b, method = method, due = Time.time + time, repeat = repeat });
+			timers.Add(new Timer { target = b, method = method, due = clock + time, repeat = repeat });
 		}
 
 		internal static void Cancel(MonoBehaviour b, string method)
@@ -135,7 +136,7 @@ namespace UnityEngine
 		internal static void Destroy(Object obj, float t)
 		{
 			if (!Object.Alive(obj)) return;
-			if (t > 0f) { timers.Add(new Timer { victim = obj, due = Time.time + t }); return; }
+			if (t > 0f) { timers.Add(new Timer { victim = obj, due = clock + t }); return; }
 			Component c = obj as Component;
 			if (c != null) { c.go.components.Remove(c); Kill(c); return; }
 			GameObject go = (GameObject)obj;
@@ -215,7 +216,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime, time, timeScale = 1f;
+		public static float deltaTime, timeScale = 1f;
 	}
 
 	// Saved for the run.
