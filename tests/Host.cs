@@ -24,7 +24,6 @@ public abstract class Host
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;
 		Engine.quit = false;
-		Engine.exceptions = 0;
 		Console.SetOut(output);
 		Program.Boot();
 	}

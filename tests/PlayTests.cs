@@ -46,7 +46,7 @@ public class PlayTests : Host
 		GameObject enemy = GameObject.FindGameObjectWithTag("terrorist");
 		Assert.Contains(GameObject.FindGameObjectsWithTag("StandingPos"), p => (p.transform.position - enemy.transform.position).magnitude <= 1f);
 		Transform soldier = enemy.transform.Find("soldier");
-		Assert.True(soldier.animation.IsPlaying("Fire_standing"));
+		Assert.True(soldier.gameObject.animation.IsPlaying("Fire_standing"));
 		Assert.True(Facing(soldier, Hostage.transform.position) > 0.99f);
 		Transform firePoint = enemy.transform.Find("firePoint");
 		Assert.True(firePoint.GetComponent<lineHandler>().enabled && firePoint.Find("muzzleFlash").gameObject.activeInHierarchy);
@@ -64,7 +64,7 @@ public class PlayTests : Host
 			foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("terrorist"))
 			{
 				GameObject at = positions.FirstOrDefault(p => (p.transform.position - enemy.transform.position).magnitude <= 1f);
-				Animation soldier = enemy.transform.Find("soldier").animation;
+				Animation soldier = enemy.transform.Find("soldier").gameObject.animation;
 				bool firing = enemy.transform.Find("firePoint").GetComponent<lineHandler>().enabled;
 				if (at != null && at.tag == "hideP" && soldier.IsPlaying("From_standing_to_squat")) { crouched = true; Assert.False(firing); }
 				if (at != null && at.tag != "hideP" && soldier.IsPlaying("Fire_standing")) fired |= firing;
@@ -85,7 +85,7 @@ public class PlayTests : Host
 		Assert.True(Facing(para.transform, Hostage.transform.position) > 0.95f);
 		Assert.True(para.transform.Find("firePoint").GetComponent<lineHandler>().enabled);
 		Assert.Null(para.GetComponent<Rigidbody>());
-		Assert.True(para.transform.Find("soldier").animation.IsPlaying("Fire_standing"));
+		Assert.True(para.transform.Find("soldier").gameObject.animation.IsPlaying("Fire_standing"));
 		Do("wait 0.5");
 		Assert.Null(para.transform.Find("parachute"));
 	}
@@ -211,8 +211,8 @@ public class PlayTests : Host
 		part.transform.parent = ragdoll.transform;
 		Hostage.transform.Find("HealthBarParent").position = new Vector3(1f, 2f, 3f);
 		health.CopyTransformsRecurse(Hostage.transform, ragdoll);
-		Assert.Equal(Hostage.transform.position.ToString(), ragdoll.transform.position.ToString());
-		Assert.Equal("(1.0, 2.0, 3.0)", part.transform.position.ToString());
+		Assert.Equal(0f, (Hostage.transform.position - ragdoll.transform.position).magnitude);
+		Assert.Equal(0f, (new Vector3(1f, 2f, 3f) - part.transform.position).magnitude);
 	}
 
 	[Fact]
@@ -301,5 +301,124 @@ public class PlayTests : Host
 		Assert.False(Active("MissionCompletePanel"));
 		Do("wait 0.5");
 		Assert.True(Active("MissionCompletePanel"));
+	}
+
+	[Fact]
+	public void PlayerHitShowsOneFirstAidBoxAndHitImageAndRecovers()
+	{
+		Mission(6);
+		while (Player.healthValue == 1f) Do("wait 0.5");
+		Assert.Contains("[vibrate]", Output);
+		Assert.True(Active("playerHitImage"));
+		Assert.Equal(1, new[] { "firstAidBox1", "firstAidBox2" }.Count(Active));
+		Assert.Equal(Player.healthValue, Find("playerHealthBar").GetComponent<UISlider>().sliderValue);
+		foreach (GameObject box in Player.firstAidBox) box.SetActive(false);
+		Player.DecreasePlayerHealth(0.1f);
+		Assert.Equal(0, new[] { "firstAidBox1", "firstAidBox2" }.Count(Active));
+		Find("playerHitImage").GetComponent<HitImageDeActive>().DisableThisImage();
+		Assert.False(Active("playerHitImage"));
+		Player.IncreasePlayerHealth(0.5f);
+		Assert.Equal(1f, Player.healthValue);
+		Assert.Equal(1f, Find("playerHealthBar").GetComponent<UISlider>().sliderValue);
+	}
+
+	[Fact]
+	public void PlayerDiesAtZeroHealth()
+	{
+		Mission(6);
+		Player.DecreasePlayerHealth(0.5f);
+		Player.DecreasePlayerHealth(0.5f);
+		Assert.True(Active("FailedPanel") && Active("RedBlood") && Active("SpBlack"));
+		Assert.False(Active("HudPanel") || Active("gunView") || Find("Player").GetComponent<FPSInputController>().enabled);
+		Assert.Contains("[ad] interstitial shown", Output);
+		Assert.Equal(0f, AudioListener.volume);
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndResumeRestores()
+	{
+		Mission(1);
+		Do("wait 2", "click btnPause");
+		Assert.Contains("[ad] interstitial shown", Output);
+		Assert.True(Active("PauseGamePanel"));
+		Assert.False(Active("HudPanel") || Active("m24_gun") || Active("RadarCam") || Find("Player").GetComponent<FPSInputController>().enabled);
+		Assert.Equal(0f, Time.timeScale);
+		Vector3 enemy = GameObject.FindGameObjectWithTag("terrorist").transform.position;
+		Do("wait 3");
+		Assert.Equal(0f, (enemy - GameObject.FindGameObjectWithTag("terrorist").transform.position).magnitude);
+		Do("click btnResume");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Active("HudPanel") && Active("m24_gun") && Active("RadarCam") && Find("Player").GetComponent<FPSInputController>().enabled);
+		Assert.False(Active("PauseGamePanel"));
+	}
+
+	[Theory]
+	[InlineData("btnReplay", 1)]
+	[InlineData("btnHome", 0)]
+	public void PausedButtonsReloadOrGoHome(string button, int scene)
+	{
+		Mission(1);
+		Do("wait 2", "click btnPause", "kill", "click " + button, "wait 0.1");
+		Assert.Equal(scene, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(scene == 1 ? 1 : 0, Enemies);
+	}
+
+	[Fact]
+	public void FailedPanelRetryReloadsAndMoreOpensStore()
+	{
+		Mission(1);
+		Do("shoot", "shoot", "wait 2.5", "click btnRetry", "wait 0.1");
+		Assert.Equal(100, Hostage.GetComponent<HeathRescuePerson>().hp);
+		Assert.True(Active("HudPanel"));
+		Mission(2);
+		Do("kill", "kill", "wait 25", "click btnMore");
+		Assert.Contains("[browser] https://store.example/apps/details?id=com.example.sniper.game", Output);
+	}
+
+	// btnNext saves the next mission: after 5, 10 and 15 the next scene loads, else this one again.
+	[Theory]
+	[InlineData(2, 1)]
+	[InlineData(5, 2)]
+	[InlineData(10, 3)]
+	[InlineData(15, 4)]
+	public void NextSavesNextMissionAndLoadsItsScene(int mission, int scene)
+	{
+		Mission(mission);
+		while (Enemies > 0) Do("kill");
+		for (int i = 0; i < 60 && !Active("MissionCompletePanel"); i++) Do("wait 0.5");
+		Do("click btnNext", "wait 1");
+		Assert.Equal(mission + 1, PlayerPrefs.GetInt("CurrentResuceLevel"));
+		Assert.Equal(scene, Application.loadedLevel);
+		Assert.True(Active("HudPanel") && !Active("MissionCompletePanel"));
+	}
+
+	[Fact]
+	public void EverySoundPlaysThroughMainCamera()
+	{
+		Mission(1);
+		SoundHandler sound = Find("LevelHandler").GetComponent<SoundHandler>();
+		sound.PlayButtonSound();
+		sound.PlayDeathSound();
+		sound.PlayEnemyFireSound();
+		sound.PlayTypeWriterSound();
+		sound.PlayEnemyDeathSound();
+		sound.PlayHelpSound();
+		foreach (string clip in new[] { "buttonSound", "deathSound", "enemyFireSound", "typeWriter", "enemyDeathSound", "personHelpSound" })
+			Assert.Contains("[sound] " + clip, Output);
+	}
+
+	[Fact]
+	public void DocDriftsBackAfterShotAndBarFacesCamera()
+	{
+		Mission(1);
+		Do("wait 0.5");
+		Assert.Equal(0f, Find("DocScript").transform.position.z);
+		Do("kill", "wait 1");
+		Assert.True(Find("DocScript").transform.position.z < -0.9f);
+		Do("wait 1");
+		Assert.False(Active("DocScript"));
+		Transform bar = Hostage.transform.Find("HealthBarParent");
+		Assert.True(Facing(bar, Camera.main.transform.position) > 0.999f);
 	}
 }

@@ -21,6 +21,6 @@ public class StartTests : Host
 		Mission(mission);
 		Do("wait 30");
 		Assert.Equal(scene, Application.loadedLevelName);
-		Assert.True(Engine.exceptions == 0, Output);
+		Assert.DoesNotContain("Exception", Output);
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		// The host's scenes by build index: each builds its objects; templates go through Prefab.
 		public static (string name, Action build)[] scenes;
 		public static bool quit;
-		public static int exceptions;
 		public const double frameTime = 0.02;
 
 		internal static List<GameObject> all = new List<GameObject>();
@@ -117,7 +116,6 @@ namespace UnityEngine
 			try { m.Invoke(b, null); }
 			catch (TargetInvocationException e)
 			{
-				exceptions++;
 				Log("Exception in " + b.GetType().Name + "." + method + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
 			}
 			return true;
