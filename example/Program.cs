@@ -32,21 +32,16 @@ public static class Program
 		switch (words[0])
 		{
 			case "click":
-				GameObject button = GameObject.Find(words[1]);
-				if (button == null) Engine.Log("no active object " + words[1]);
-				else button.SendMessage("OnClick");
-				Engine.Frame();
+				Engine.Frame(() => Click(words[1]));
 				break;
 			case "wait":
 				Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 				break;
 			case "shoot":
-				Shoot();
-				Engine.Frame();
+				Engine.Frame(Shoot);
 				break;
 			case "kill":
-				Kill();
-				Engine.Frame();
+				Engine.Frame(Kill);
 				break;
 			case "state":
 				State();
@@ -60,6 +55,14 @@ public static class Program
 				break;
 		}
 		return true;
+	}
+
+	// NGUI's tap on a button.
+	static void Click(string name)
+	{
+		GameObject button = GameObject.Find(name);
+		if (button == null) Engine.Log("no active object " + name);
+		else button.SendMessage("OnClick");
 	}
 
 	// The player's rifle: a shot, and its bullet hitting the hostage.

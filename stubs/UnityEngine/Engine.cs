@@ -1,6 +1,7 @@
 // Stand-in for the Unity 4 engine's player loop (UnityEngine): scene loading, the script callbacks
-// found by name, Invoke timers on scaled game time, Destroy, and the static Application, Time, PlayerPrefs and Random.
-// Engine is the host's side: the program that plays the scenes sets them up and runs the frames.
+// found by name, Invoke timers on scaled game time, Destroy, and the static Application, Time,
+// PlayerPrefs and Random. Engine is the host's side: the program that plays the scenes sets them
+// up, runs the frames and delivers input.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,13 +45,16 @@ namespace UnityEngine
 		// Makes an object built by the host a template outside the scene, as a prefab is.
 		public static void Prefab(GameObject go) { go.prefab = true; }
 
-		public static void Frame()
+		// One frame: Start for new scripts, then the input (taps, hits), Update, the due timers, and
+		// a requested scene load.
+		public static void Frame(Action input = null)
 		{
 			Time.deltaTime = (float)(frameTime * Time.timeScale);
 			clock += frameTime * Time.timeScale;
 			List<Behaviour> live = Live(null);
 			foreach (Behaviour b in live)
 				if (!b.started && IsLive(b)) { b.started = true; Call(b, "Start"); }
+			if (input != null) input();
 			foreach (Behaviour b in live)
 				if (b.started && IsLive(b)) Call(b, "Update");
 			foreach (Timer t in timers.Where(t => t.due <= clock + 1e-6).OrderBy(t => t.due).ToList())
