@@ -1,5 +1,7 @@
 // The start: does the Unity player's part for the game's scripts. It builds the scenes, loads the
-// menu and reads commands, one a line: click NAME, wait SECONDS, shoot, kill, state, quit.
+// menu and reads commands, one a line: click NAME, wait SECONDS, shoot, kill, state, quit. Its
+// arguments, KEY=VALUE, are prefs saved before the run, as a device keeps them (a number saves an
+// int).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -10,15 +12,20 @@ public static class Program
 	static readonly string[] panels = { "MainMenuPanel", "ExitDialogPanel", "chapterBGPanel", "chapter1Panel", "chapter2Panel", "chapter3Panel",
 		"chapter4Panel", "missionBriefingPanel", "HudPanel", "PauseGamePanel", "MissionCompletePanel", "FailedPanel" };
 
-	public static void Main()
+	public static void Main(string[] args)
 	{
-		Boot();
+		Boot(args);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null && Command(line)) { }
 	}
 
-	public static void Boot()
+	public static void Boot(params string[] prefs)
 	{
+		foreach (string[] kv in prefs.Select(p => p.Split('=', 2)))
+		{
+			int n;
+			if (int.TryParse(kv[1], out n)) PlayerPrefs.SetInt(kv[0], n); else PlayerPrefs.SetString(kv[0], kv[1]);
+		}
 		Scenes.Register();
 		UnityEngine.Random.seed = 1;
 		Engine.LoadLevel(0);

@@ -16,16 +16,11 @@ public abstract class Host
 	protected void Boot(params string[] prefs)
 	{
 		PlayerPrefs.DeleteAll();
-		foreach (string[] kv in prefs.Select(p => p.Split('=')))
-		{
-			int n;
-			if (int.TryParse(kv[1], out n)) PlayerPrefs.SetInt(kv[0], n); else PlayerPrefs.SetString(kv[0], kv[1]);
-		}
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;
 		Engine.quit = false;
 		Console.SetOut(output);
-		Program.Boot();
+		Program.Boot(prefs);
 	}
 
 	protected void Do(params string[] commands)
