@@ -139,8 +139,7 @@ namespace UnityEngine
 		{
 			if (!Object.Alive(obj)) return;
 			if (t > 0f) { timers.Add(new Timer { victim = obj, due = clock + t }); return; }
-			Component c = obj as Component;
-			if (c != null) { c.go.components.Remove(c); Kill(c); return; }
+			if (obj is Component c) { c.go.components.Remove(c); Kill(c); return; }
 			GameObject go = (GameObject)obj;
 			go.transform.Link(null);
 			foreach (GameObject g in Below(go).ToArray()) Kill(g);
@@ -169,13 +168,11 @@ namespace UnityEngine
 
 		static object Remap(object value, Dictionary<Object, Object> map)
 		{
-			Object o = value as Object;
-			if (o != null) return map.ContainsKey(o) ? map[o] : o;
-			Object[] array = value as Object[];
-			if (array == null) return value;
+			if (value is Object o) return map.ContainsKey(o) ? map[o] : o;
+			if (!(value is Object[] array)) return value;
 			Array copy = (Array)array.Clone();
 			for (int i = 0; i < array.Length; i++)
-				if (array[i] != null && map.ContainsKey(array[i])) copy.SetValue(map[array[i]], i);
+				if (array[i] is Object element && map.ContainsKey(element)) copy.SetValue(map[element], i);
 			return copy;
 		}
 
@@ -191,8 +188,7 @@ namespace UnityEngine
 			{
 				Component cc = (Component)c.Clone();
 				cc.go = copy;
-				Behaviour b = cc as Behaviour;
-				if (b != null) { b.awoken = false; b.started = false; }
+				if (cc is Behaviour b) { b.awoken = false; b.started = false; }
 				copy.components.Add(cc);
 				map[c] = cc;
 			}
