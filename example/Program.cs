@@ -36,13 +36,14 @@ public static class Program
 	public static bool Command(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
+		string arg = words.Length > 1 ? words[1] : "";
 		switch (words[0])
 		{
-			case "click":
-				Engine.Frame(() => Click(words[1]));
+			case "click" when arg != "":
+				Engine.Frame(() => Click(arg));
 				break;
-			case "wait":
-				Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+			case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+				Engine.Run(seconds);
 				break;
 			case "shoot":
 				Engine.Frame(Shoot);

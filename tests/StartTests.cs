@@ -23,4 +23,14 @@ public class StartTests : Host
 		Assert.Equal(scene, Application.loadedLevelName);
 		Assert.DoesNotContain("Exception", Output);
 	}
+
+	[Fact]
+	public void AThrowingHitAndCommandSlipsDoNotEndTheStart()
+	{
+		Mission(6);
+		Do("shoot", "shoot", "click", "wait", "wait soon", "state");
+		Assert.Contains("Exception in HealthBarRescue.DecreaseRescuePersonHealth: NullReferenceException", Output);
+		Assert.Equal(3, Output.Split("commands: click NAME").Length - 1);
+		Assert.Contains("hostage hp 0 bar 0", Output);
+	}
 }

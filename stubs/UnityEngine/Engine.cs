@@ -45,8 +45,8 @@ namespace UnityEngine
 		// Makes an object built by the host a template outside the scene, as a prefab is.
 		public static void Prefab(GameObject go) { go.prefab = true; }
 
-		// One frame: Start for new scripts, then the input (taps, hits), Update, the due timers, and
-		// a requested scene load.
+		// One frame: Start for new scripts, then the input (taps, hits; an exception is printed as a
+		// callback's is), Update, the due timers, and a requested scene load.
 		public static void Frame(Action input = null)
 		{
 			Time.deltaTime = (float)(frameTime * Time.timeScale);
@@ -54,7 +54,8 @@ namespace UnityEngine
 			List<Behaviour> live = Live(null);
 			foreach (Behaviour b in live)
 				if (!b.started && IsLive(b)) { b.started = true; Call(b, "Start"); }
-			if (input != null) input();
+			try { if (input != null) input(); }
+			catch (Exception e) { Log("Exception in " + e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name + ": " + e.GetType().Name + ": " + e.Message); }
 			foreach (Behaviour b in live)
 				if (b.started && IsLive(b)) Call(b, "Update");
 			foreach (Timer t in timers.Where(t => t.due <= clock + 1e-6).OrderBy(t => t.due).ToList())
