@@ -97,7 +97,8 @@ public static class Program
 		if (enemy == null) { Engine.Log("no enemy left"); return; }
 		enemy.transform.root.tag = "Untagged";
 		UnityEngine.Object.Destroy(enemy.transform.root.gameObject);
-		Score score = GameObject.Find("LevelHandler") ? GameObject.Find("LevelHandler").GetComponent<Score>() : null;
+		GameObject handler = GameObject.Find("LevelHandler");
+		Score score = handler ? handler.GetComponent<Score>() : null;
 		if (score != null) score.noOfEnemiesKilled++;
 		Engine.Log("killed " + enemy.name);
 	}

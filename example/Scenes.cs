@@ -147,9 +147,12 @@ public static class Scenes
 		Obj("parachute", para);
 
 		Component scoreScript = handler.AddComponent(score);
-		if (score == typeof(ScoreLevel12)) Spawner(handler.AddComponent<EnemyGenerator>(), enemy, para, extra3, extra5);
+		if (score == typeof(ScoreLevel12))
+		{
+			Spawner(handler.AddComponent<EnemyGenerator>(), enemy, para, extra3, extra5);
+			Obj("DocScript").AddComponent<DocScript>();
+		}
 		if (score == typeof(Score3)) Spawner(handler.AddComponent<EnemyCreator3>(), enemy, para, extra3, extra5);
-		if (score == typeof(ScoreLevel12)) Obj("DocScript").AddComponent<DocScript>();
 		if (score == typeof(Score4))
 			for (int i = 0; i < 2; i++) Enemy(false).transform.position = new Vector3(-10f + 20f * i, 0f, 40f);
 		if (!mode1) return;

@@ -41,4 +41,5 @@ public abstract class Host
 	protected static bool Active(string name) { return GameObject.Find(name) != null; }
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected string Output { get { return output.ToString(); } }
+	protected static int Count(string text, string part) { return text.Split(part).Length - 1; }
 }

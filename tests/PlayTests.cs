@@ -105,8 +105,6 @@ public class PlayTests : Host
 		Assert.Equal(2, para.transform.childCount);
 	}
 
-	static int Count(string text, string part) { return text.Split(part).Length - 1; }
-
 	[Fact]
 	public void EnemyFiresEverySecondUntilNoLongerTerrorist()
 	{

@@ -30,7 +30,7 @@ public class StartTests : Host
 		Mission(6);
 		Do("shoot", "shoot", "click", "wait", "wait soon", "state");
 		Assert.Contains("Exception in HealthBarRescue.DecreaseRescuePersonHealth: NullReferenceException", Output);
-		Assert.Equal(3, Output.Split("commands: click NAME").Length - 1);
+		Assert.Equal(3, Count(Output, "commands: click NAME"));
 		Assert.Contains("hostage hp 0 bar 0", Output);
 	}
 }

@@ -55,7 +55,7 @@ namespace UnityEngine
 			foreach (Behaviour b in live)
 				if (!b.started && IsLive(b)) { b.started = true; Call(b, "Start"); }
 			try { if (input != null) input(); }
-			catch (Exception e) { Log("Exception in " + e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name + ": " + e.GetType().Name + ": " + e.Message); }
+			catch (Exception e) { Report(e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name, e); }
 			foreach (Behaviour b in live)
 				if (b.started && IsLive(b)) Call(b, "Update");
 			foreach (Timer t in timers.Where(t => t.due <= clock + 1e-6).OrderBy(t => t.due).ToList())
@@ -119,12 +119,11 @@ namespace UnityEngine
 				m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 			if (m == null) return false;
 			try { m.Invoke(b, null); }
-			catch (TargetInvocationException e)
-			{
-				Log("Exception in " + b.GetType().Name + "." + method + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-			}
+			catch (TargetInvocationException e) { Report(b.GetType().Name + "." + method, e.InnerException); }
 			return true;
 		}
+
+		static void Report(string where, Exception e) { Log("Exception in " + where + ": " + e.GetType().Name + ": " + e.Message); }
 
 		internal static void Schedule(MonoBehaviour b, string method, float time, float repeat)
 		{
