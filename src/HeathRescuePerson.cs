@@ -45,9 +45,8 @@ public class HeathRescuePerson : MonoBehaviour {
 		{
 			hp -= damage;
 			velositydamage = velosity;
-			// The bar drains 0.5 per hit while hp stays at or above zero. With hp 100, a hit of 60
-			// drains the bar and one of 150 does not.
-			if(hp >= 0)
+			// The bar drains 0.5 per hit that lands, the killing hit included. With hp 100, a second
+			// hit of 60 takes it to zero.
 			{
 				// The scene name picks which bar component to call; other scenes need
 				// HealthBarRescue on healthBar.

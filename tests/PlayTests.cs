@@ -194,6 +194,18 @@ public class PlayTests : Host
 	}
 
 	[Fact]
+	public void KillingHitBelowZeroDrainsBarAndFailsMission()
+	{
+		Mission(1);
+		HeathRescuePerson health = Hostage.GetComponent<HeathRescuePerson>();
+		health.ApplyDamage(60, Vector3.forward, 0);
+		health.ApplyDamage(60, Vector3.forward, 0);
+		Assert.Equal(0f, Bar.sliderValue);
+		Do("wait 2");
+		Assert.True(Active("FailedPanel"));
+	}
+
+	[Fact]
 	public void TwoArgumentDamageKillsWithoutBarAndCopyTransformsRecurses()
 	{
 		Mission(16);
