@@ -28,11 +28,11 @@ public class lineHandler : MonoBehaviour {
     {
         if (transform.root.tag != "terrorist")
         {
-            CancelInvoke("KKK");
+            CancelInvoke("FireShot");
         }
     }
 
-    public void KKK()
+    public void FireShot()
     {
         if (Application.loadedLevelName == "GamePlayRegion01")
         {
@@ -81,7 +81,7 @@ public class lineHandler : MonoBehaviour {
 
     void OnEnable()
     {
-        InvokeRepeating("KKK", 1, 1);
+        InvokeRepeating("FireShot", 1, 1);
         muzzleFlash.SetActive(true);
         Gun.isFired = true;
     }
@@ -89,6 +89,6 @@ public class lineHandler : MonoBehaviour {
     void OnDisable()
     {
         muzzleFlash.SetActive(false);
-        CancelInvoke("KKK");
+        CancelInvoke("FireShot");
     }
     }
