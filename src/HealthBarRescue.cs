@@ -14,8 +14,8 @@ public class HealthBarRescue : MonoBehaviour {
 		currentHealth = 1.0f;
 		InvokeRepeating("CheckStatus",0.3f,0.3f);
 		objFinder = GameObject.Find("LevelHandler");
-		scoreObj = objFinder.GetComponent (typeof(ScoreLevel12)) as ScoreLevel12;
-		scoreobj3 = objFinder.GetComponent (typeof(Score3)) as Score3;
+		scoreObj = objFinder.GetComponent<ScoreLevel12>();
+		scoreobj3 = objFinder.GetComponent<Score3>();
 	}
 	
 	// Update is called once per frame

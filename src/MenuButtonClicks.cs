@@ -507,7 +507,7 @@ public class MenuButtonClicks : MonoBehaviour {
 			// The level is saved under this exact key, spelling included; the game scene has to
 			// read the same key.
 			PlayerPrefs.SetInt("CurrentResuceLevel",selectedLevel);
-             loading.gameObject.GetComponent<UISprite>().enabled=true;
+             loading.GetComponent<UISprite>().enabled=true;
 			// The one second delay lets the loading sprite draw before the blocking scene load in
 			// GameStart.
 			Invoke("GameStart",1);

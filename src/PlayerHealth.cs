@@ -46,7 +46,6 @@ public class PlayerHealth : MonoBehaviour
     public void DecreasePlayerHealth(float v)
     {
         healthValue -= v;
-        float tempValue = healthBar.GetComponent<UISlider>().sliderValue;
         if (healthValue > 0)
         {
             Handheld.Vibrate();
@@ -87,7 +86,6 @@ public class PlayerHealth : MonoBehaviour
             float h = healthValue % 1;
             healthValue -= h;
         }
-        float tempValue = healthBar.GetComponent<UISlider>().sliderValue;
         if (healthValue > 0)
         {
             healthBar.GetComponent<UISlider>().sliderValue = healthValue;

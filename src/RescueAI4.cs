@@ -144,8 +144,6 @@ public class RescueAI4 : MonoBehaviour {
 
 	void ShowIntersertialAdds(){
 
-		GameObject obj = GameObject.FindGameObjectWithTag("ads");
-
-		obj.SendMessage("show_admob_interstitial");
+		GameObject.FindGameObjectWithTag("ads").SendMessage("show_admob_interstitial");
 	}
 }

@@ -36,7 +36,7 @@ public class lineHandler : MonoBehaviour {
     {
         if (Application.loadedLevelName == "GamePlayRegion01")
         {
-            GameObject BulMark = (GameObject)Instantiate(bullet, transform.position, transform.rotation);
+            Instantiate(bullet, transform.position, transform.rotation);
         }
         
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("terrorist");

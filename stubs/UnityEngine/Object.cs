@@ -42,7 +42,6 @@ namespace UnityEngine
 		internal bool prefab;
 		public string tag = "Untagged";
 		public readonly Transform transform;
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name)
 		{
