@@ -51,7 +51,7 @@ public class lineHandler : MonoBehaviour {
                 print("decrease");
                 // The target needs a child HealthBarParent that holds HealthBarRescue.
                 Transform t = myTarget.transform.FindChild("HealthBarParent");
-                Transform t1 = t.transform.FindChild("HealthBarRescue");
+                Transform t1 = t.FindChild("HealthBarRescue");
                 HealthBarRescue v = t1.GetComponent<HealthBarRescue>();
                 v.DecreaseRescuePersonHealth(0.333f);
             }
@@ -59,7 +59,7 @@ public class lineHandler : MonoBehaviour {
             {
                 print("decrease");
                 Transform t = myTarget.transform.FindChild("HealthBarParent");
-                Transform t1 = t.transform.FindChild("HealthBarRescue");
+                Transform t1 = t.FindChild("HealthBarRescue");
                 HealthBarRescue3 v = t1.GetComponent<HealthBarRescue3>();
                 v.DecreaseRescuePersonHealth(0.333f);
             }
@@ -67,7 +67,7 @@ public class lineHandler : MonoBehaviour {
         {
             print("decrease");
             Transform t = myTarget.transform.FindChild("HealthBarParent");
-            Transform t1 = t.transform.FindChild("HealthBarRescue");
+            Transform t1 = t.FindChild("HealthBarRescue");
             HealthBarRescue4 v = t1.GetComponent<HealthBarRescue4>();
             v.DecreaseRescuePersonHealth(0.333f);
         }
