@@ -76,6 +76,7 @@ public static class Program
 	// The player's rifle: a shot, and its bullet hitting the hostage.
 	static void Shoot()
 	{
+		if (!GunShown()) return;
 		Gun.isFired = true;
 		GameObject hostage = GameObject.Find("RescuePerson");
 		if (hostage == null) { Engine.Log("no hostage to hit"); return; }
@@ -92,6 +93,7 @@ public static class Program
 	// The kit's damage on one enemy: it stops being a terrorist and is removed.
 	static void Kill()
 	{
+		if (!GunShown()) return;
 		Gun.isFired = true;
 		GameObject enemy = GameObject.FindGameObjectWithTag("terrorist");
 		if (enemy == null) { Engine.Log("no enemy left"); return; }
@@ -101,6 +103,14 @@ public static class Program
 		Score score = handler ? handler.GetComponent<Score>() : null;
 		if (score != null) score.noOfEnemiesKilled++;
 		Engine.Log("killed " + enemy.name);
+	}
+
+	// The player fires only while the game shows the gun: it hides it on pause, death and a mission's end.
+	static bool GunShown()
+	{
+		if (GameObject.Find("m24_gun") != null) return true;
+		Engine.Log("no gun to fire");
+		return false;
 	}
 
 	static void State()

@@ -33,4 +33,15 @@ public class StartTests : Host
 		Assert.Equal(3, Count(Output, "commands: click NAME"));
 		Assert.Contains("hostage hp 0 bar 0", Output);
 	}
+
+	[Fact]
+	public void KillFiresOnlyWhileTheGunShows()
+	{
+		Mission(1);
+		Do("click btnPause", "kill", "state");
+		Assert.Contains("no gun to fire", Output);
+		Assert.Contains("enemies 1", Output);
+		Do("click btnResume", "kill");
+		Assert.Contains("killed enemy(Clone)", Output);
+	}
 }
